@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SoundCollision : MonoBehaviour
+{
+    
+    private AudioSource aud;
+    void Awake()
+    {
+        aud = GetComponent<AudioSource>();
+    }
+
+    void OnCollisionEnter(Collision collision)
+    {
+        aud.Play();
+    }
+    
+}

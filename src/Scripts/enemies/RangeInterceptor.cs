@@ -1,0 +1,40 @@
+using UnityEngine;
+
+namespace enemies
+{
+    public class RangeInterceptor : MonoBehaviour
+    {
+
+        private InterceptJohn rango;
+        // Start is called before the first frame update
+        void Start()
+        {
+            rango = GetComponentInParent<InterceptJohn>();
+        }
+
+        void OnTriggerEnter(Collider other)
+        {
+            if (other.tag == "Player")
+            {
+                rango.RangeEnter();
+            }
+        }
+        
+        private void OnTriggerStay(Collider other)
+        {
+            if (other.tag == "Player")
+            {
+                rango.RangeStay();
+            }
+        }
+        
+        void OnTriggerExit(Collider other)
+        {
+            if (other.tag == "Player")
+            {
+                rango.RangeExit();
+            }
+        }
+
+    }
+}
