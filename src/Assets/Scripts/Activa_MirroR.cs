@@ -32,6 +32,6 @@ public class ToMirror : MonoBehaviour
         Destroy(gameObject);
         Destroy(GameObject.FindWithTag("PanelMirror"));
         texto.text = string.Empty;
-        targetDissolved.SendMessage("DissolveEnd");
+        targetDissolved.SendMessage("Dissolved");
     }
 }

@@ -28,6 +28,7 @@ public class ChangeScene : MonoBehaviour
             JoyView.enable = false;
 
             fad = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<FadeManager>();
+            fad.Fade(gate, true, 1.25f, false);
         }
     }
 } //class ChangeScene

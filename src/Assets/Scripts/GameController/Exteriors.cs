@@ -19,11 +19,11 @@ public class Exteriors : MonoBehaviour
 {
     private FlashLight lot;
     private Text dialog;
-    private CameraRig IntExt;       //It's separeted from john to make zoom in some point
+    private CameraPosition IntExt;       //It's separeted from john to make zoom in some point
 
     private void Start ()
     {
-        IntExt = GameObject.Find("CameraRig").GetComponent<CameraRig>();        //Camera set always
+        IntExt = GameObject.Find("CameraRig").GetComponent<CameraPosition>();        //Camera set always
         IntExt.changeLevel(name);                                               //change level camera
         
         //If we are in interiors we have to do more worked
