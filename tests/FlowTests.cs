@@ -57,16 +57,7 @@ public class FlowTests
     {
         Fresh("Planta_principal");
         Rig().transform.position = new Vector3(5, 0, 3);
-        Add<Camera>("Camera", "MainCamera");
-        Fader("FadeManager");
-        GameObject panel = Go("Control_Ascensor");
-        Add<Text>("Info", null, panel);
-        GameObject lift = Go("Elevator");
-        lift.Add<AudioSource>();
-        lift.Add<CameraShake>();
-        Elevator elevator = lift.Add<Elevator>();
-        Wait(0.04f);
-        elevator.button_b1();
+        PuzzleTests.Lift().button_b1();
 
         Engine.Reset();
         Menu menu = MainMenuScene();
@@ -153,7 +144,6 @@ public class FlowTests
     {
         Fresh("Inicio");
         GameObject john = Rig();
-        Find("Joystick").Add<EasyJoystick>();
         Add<EasyJoystick_View>("View");
         ChangeScene change = Go("Exit").Add<ChangeScene>();
         change.gate = "Path";

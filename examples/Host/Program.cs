@@ -28,7 +28,7 @@ static class Program
             if (line.Length == 0) continue;
             Console.WriteLine("> " + line);
             try { Run(line.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries)); }
-            catch (HostError e) { Console.WriteLine(e.Message); }
+            catch (Exception e) { Console.WriteLine(e.Message); }
         }
     }
 
