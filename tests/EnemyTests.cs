@@ -24,7 +24,7 @@ public class EnemyTests
         return Add<BoxCollider>("Tube", "Tube");
     }
 
-    public static void Hit(GameObject target, Collider by, int times, float gap)
+    internal static void Hit(GameObject target, Collider by, int times, float gap)
     {
         for (int i = 0; i < times; i++)
         {

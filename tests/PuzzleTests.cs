@@ -17,7 +17,7 @@ public class PuzzleTests
         return pad.Add<NumericPad>();
     }
 
-    public static void Press(NumericPad pad, string keys)
+    internal static void Press(NumericPad pad, string keys)
     {
         foreach (char c in keys) Engine.Call(pad, "button" + c, false, null);
         pad.ok();

@@ -204,8 +204,6 @@ namespace UnityEngine
             return new Coroutine();
         }
 
-        public void StopAllCoroutines() { routines.Clear(); }
-
         private static bool Step(Routine r)
         {
             if (!r.body.MoveNext()) return false;
@@ -233,8 +231,7 @@ namespace UnityEngine
     }
 
     public sealed class Coroutine { }
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }

@@ -7,7 +7,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
         internal virtual float Radius { get { return 0.5f; } }
     }
 
@@ -52,9 +51,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform;
-        public Collider collider;
-        public float distance;
-        public Vector3 point;
     }
 
     public struct LayerMask
@@ -82,7 +78,7 @@ namespace UnityEngine
                     float t = -b - (float)Math.Sqrt(disc);
                     if (t < 0 || t > maxDistance || t >= best) continue;
                     best = t;
-                    hitInfo = new RaycastHit { transform = g.transform, collider = c, distance = t, point = origin + d * t };
+                    hitInfo = new RaycastHit { transform = g.transform };
                 }
             return best != float.MaxValue;
         }

@@ -61,13 +61,11 @@ namespace UnityEngine
     {
         public static Resolution currentResolution = new Resolution { width = 1920, height = 1080 };
         public static int width = 1920, height = 1080;
-        public static bool fullScreen;
 
         public static void SetResolution(int w, int h, bool full)
         {
             width = w;
             height = h;
-            fullScreen = full;
             Console.WriteLine("Screen.SetResolution " + w + "x" + h + (full ? " fullscreen" : ""));
         }
     }
