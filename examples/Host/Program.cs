@@ -74,8 +74,7 @@ static class Program
                         ?? throw new HostError("no method " + w[2]);
                     object target = m.IsStatic ? null : Target(w[1], t);
                     object[] args = w.Length > 3 ? new[] { Value(w[3], m.GetParameters()[0].ParameterType) } : null;
-                    try { m.Invoke(target, args); }
-                    catch (TargetInvocationException e) { Console.WriteLine("exception: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message + " " + e.InnerException.StackTrace?.Split('\n')[0].Trim()); }
+                    Engine.Guard(() => m.Invoke(target, args), w[2]);
                     break;
                 }
             case "enter": case "stay": case "exit":

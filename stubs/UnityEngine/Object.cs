@@ -311,6 +311,6 @@ namespace UnityEngine
                 return false;
             }
         }
-        internal static void Guard(Action action, string where) { Guard(() => { action(); return true; }, where); }
+        public static void Guard(Action action, string where) { Guard(() => { action(); return true; }, where); }
     }
 }

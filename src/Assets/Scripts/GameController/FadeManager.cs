@@ -46,7 +46,7 @@ public class FadeManager : MonoBehaviour
         }
     }
 
-    public static string Level(string door)
+    private static string Level(string door)
     {
         if (door.EndsWith("_principal"))
         {
