@@ -2,7 +2,8 @@
 // typed commands, drives frames, clicks and triggers through the stand-in engine, and prints what the scripts did.
 // Commands, one a line, from the files named on the command line, else from standard input (# starts a comment):
 //   scene NAME | object NAME [tag=TAG] [parent=NAME] [off] | add NAME TYPE | set NAME TYPE.MEMBER VALUE
-//   call NAME TYPE.METHOD [ARG] | enter|stay|exit NAME OTHER | collide NAME OTHER | wait SECONDS | show NAME
+//   call NAME TYPE.METHOD [ARG] | enter|stay|exit NAME OTHER | stay NAME OTHER SECONDS | collide NAME OTHER
+//   wait SECONDS [STEP] | show NAME | show TYPE.MEMBER
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -79,15 +80,35 @@ static class Program
                 }
             case "enter": case "stay": case "exit":
                 Obj(w[1]).SendMessage("OnTrigger" + char.ToUpper(w[0][0]) + w[0].Substring(1), Collider(w[2]));
+                // A held trigger: OnTriggerStay on every physics step, the frames running between.
+                for (int i = 1; w[0] == "stay" && w.Length > 3 && i <= Frames(w[3], 0.02f); i++)
+                {
+                    Engine.Frame(0.02f);
+                    Obj(w[1]).SendMessage("OnTriggerStay", Collider(w[2]));
+                }
                 break;
             case "collide": Obj(w[1]).SendMessage("OnCollisionEnter", new Collision(Collider(w[2]))); break;
             case "wait":
-                int frames = Math.Max(1, (int)Math.Round(float.Parse(w[1], CultureInfo.InvariantCulture) / 0.02f));
-                for (int i = 0; i < frames; i++) Engine.Frame(0.02f);
+                float step = w.Length > 2 ? float.Parse(w[2], CultureInfo.InvariantCulture) : 0.02f;
+                for (int i = Frames(w[1], step); i > 0; i--) Engine.Frame(step);
                 break;
-            case "show": Show(Obj(w[1])); break;
+            case "show":
+                if (w[1].Contains('.'))
+                {
+                    int dot = w[1].LastIndexOf('.');
+                    MemberInfo m = MemberOf(TypeOf(w[1].Substring(0, dot)), w[1].Substring(dot + 1));
+                    if (!IsStatic(m)) throw new HostError(w[1] + " is not static");
+                    Console.WriteLine(w[1] + "=" + Format(m is FieldInfo f ? f.GetValue(null) : ((PropertyInfo)m).GetValue(null)));
+                }
+                else Show(Obj(w[1]));
+                break;
             default: throw new HostError("unknown command " + w[0]);
         }
+    }
+
+    static int Frames(string seconds, float step)
+    {
+        return Math.Max(1, (int)Math.Round(float.Parse(seconds, CultureInfo.InvariantCulture) / step));
     }
 
     static GameObject Obj(string name)
@@ -138,6 +159,7 @@ static class Program
         if (type == typeof(int)) return int.Parse(text, inv);
         if (type == typeof(float)) return float.Parse(text, inv);
         if (type == typeof(Vector3)) { float[] v = n(); return new Vector3(v[0], v[1], v[2]); }
+        if (type == typeof(Quaternion)) { float[] v = n(); return new Quaternion(v[0], v[1], v[2], v[3]); }
         if (type == typeof(Color)) { float[] v = n(); return new Color(v[0], v[1], v[2], v.Length > 3 ? v[3] : 1); }
         if (type.IsArray)
         {
@@ -159,11 +181,11 @@ static class Program
 
     static void Show(GameObject g)
     {
-        Console.WriteLine(g.name + (g.activeInHierarchy ? " active" : " inactive") + " tag=" + g.tag + " position=" + g.transform.position);
+        Console.WriteLine(g.name + (g.activeInHierarchy ? " active" : " inactive") + " tag=" + g.tag + " position=" + g.transform.position + " rotation=" + g.transform.rotation);
         foreach (Component c in g.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             List<string> parts = new List<string>();
-            foreach (Type t in Hierarchy(c.GetType()).TakeWhile(t => t != typeof(Component) && t != typeof(MonoBehaviour)))
+            foreach (Type t in Hierarchy(c.GetType()).TakeWhile(t => t != typeof(Component)).Where(t => t != typeof(MonoBehaviour)))
             {
                 foreach (FieldInfo f in t.GetFields(All).Where(f => !f.Name.Contains('<') && !(f.IsStatic && f.IsInitOnly)))
                     parts.Add((f.IsStatic ? "static " : "") + f.Name + "=" + Format(f.GetValue(f.IsStatic ? null : c)));
