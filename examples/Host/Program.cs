@@ -81,7 +81,8 @@ static class Program
             case "enter": case "stay": case "exit":
                 Obj(w[1]).SendMessage("OnTrigger" + char.ToUpper(w[0][0]) + w[0].Substring(1), Collider(w[2]));
                 // A held trigger: OnTriggerStay on every physics step, the frames running between.
-                for (int i = 1; w[0] == "stay" && w.Length > 3 && i <= Frames(w[3], 0.02f); i++)
+                int held = w[0] == "stay" && w.Length > 3 ? Frames(w[3], 0.02f) : 0;
+                for (int i = 0; i < held; i++)
                 {
                     Engine.Frame(0.02f);
                     Obj(w[1]).SendMessage("OnTriggerStay", Collider(w[2]));
