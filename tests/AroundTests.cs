@@ -138,6 +138,7 @@ public class AroundTests
         borrar keep = alpha.Add<borrar>();
         Action_Button action = Add<Action_Button>("ActionButton");
         action.gameObject.Add<Animator>();
+        action.animJohn2 = Add<Animator>("Arms");
         Wait(0.02f);
         body.velocity = new Vector3(1, 0, 0);
         Wait(0.02f);
@@ -153,7 +154,8 @@ public class AroundTests
         step.SendMessage("OnTriggerEnter", john.GetComponent<Collider>());
         Assert.Equal(new Vector3(-3, 0, 5), corridor.transform.position);
         Assert.Contains("Debug.Log: Action", Said(action.Action));
-        Assert.Equal(true, action.GetComponent<Animator>().parameters["accion"]);
+        Assert.Equal(true, action.GetComponent<Animator>().parameters["action"]);
+        Assert.Equal(true, Find("Arms").GetComponent<Animator>().parameters["accion"]);
         keep.alphata(0.5f);
         SceneManager.LoadScene("Room_0A");
         Assert.Equal("0.5", Text("AlphaText"));

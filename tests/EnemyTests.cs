@@ -39,7 +39,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void Dog_RangeChase_BitesEveryStretch_StopsWhenJohnDead_DiesAtFifthHit()
+    public void Dog_RangeChase_BitesEveryStretch_StopsWhenJohnDead_DiesAtFourthHit()
     {
         Fresh("Path");
         GameObject john = Rig();
@@ -77,8 +77,8 @@ public class EnemyTests
         Assert.Equal(false, Param(dog, "run"));
         Object.Destroy(mouth);
 
-        Hit(body, Tube(), 4, 2.1f);
-        Assert.Equal(0, Get<int>(status, "currentHealth"));
+        Hit(body, Tube(), 3, 2.1f);
+        Assert.Equal(25, Get<int>(status, "currentHealth"));
         Assert.NotNull(dog.GetComponent<DogInterceptJohn>());
         Hit(body, Tube(), 1, 1);
         Assert.Equal("trigger", Param(dog, "Dog_Dead"));
@@ -112,7 +112,7 @@ public class EnemyTests
         Wait(0.02f);
         Assert.Equal(true, Param(sick, "attack"));
 
-        Hit(sick, Tube(), 5, 1.1f);
+        Hit(sick, Tube(), 4, 1.1f);
         Assert.NotNull(sick.GetComponent<InterceptJohn_Sickness>());
         Hit(sick, Tube(), 1, 1.1f);
         Assert.Null(sick.GetComponent<InterceptJohn_Sickness>());
@@ -154,7 +154,7 @@ public class EnemyTests
         Assert.Contains("voice", Played(necro));
         range.SendMessage("OnTriggerStay", john.GetComponent<Collider>());
         Assert.Equal(true, Param(necro, "walk"));
-        Hit(necro, Tube(), 4, 0.6f);
+        Hit(necro, Tube(), 3, 0.6f);
         Assert.NotNull(necro.GetComponent<InterceptJohn>());
         Hit(necro, Tube(), 1, 1.1f);
         Assert.Null(necro.GetComponent<InterceptJohn>());
@@ -184,7 +184,7 @@ public class EnemyTests
         claw.SendMessage("OnTriggerEnter", john.GetComponent<Collider>());
         Assert.Equal(80, JohnCowans.BarraVida.Health);
         Assert.Equal("attack", Played(hand)[0]);
-        Hit(tube, burnied.GetComponent<Collider>(), 4, 1.1f);
+        Hit(tube, burnied.GetComponent<Collider>(), 3, 1.1f);
         Assert.Equal("damageBurnied", burnied.GetComponent<AudioSource>().clip.name);
         Assert.NotNull(burnied.GetComponent<InterceptJohn>());
         Hit(tube, burnied.GetComponent<Collider>(), 1, 1.1f);
@@ -197,7 +197,7 @@ public class EnemyTests
     public void Surgeon_AttackCollider_RageAtForty_DiesAndDissolves()
     {
         Fresh("Room_03_sub");
-        Rig();
+        GameObject john = Rig();
         GameObject surgeon = Enemy("SURGEON");
         surgeon.Add<SphereCollider>();
         Go("AttackSurgeon", null, surgeon);
@@ -211,6 +211,10 @@ public class EnemyTests
         Wait(0.02f);
         Assert.NotNull(GameObject.Find("AttackSurgeon"));
         Assert.Equal(true, Param(surgeon, "attack"));
+        john.GetComponent<JohnCowans.StatusJohn>().Jdead = true;
+        Wait(0.02f);
+        Assert.Equal(false, Param(surgeon, "attack"));
+        Assert.Null(GameObject.Find("AttackSurgeon"));
         Hit(surgeon, Tube(), 3, 0.35f);
         Assert.Equal(80, Get<int>(status, "currentHealth"));
         Hit(surgeon, Tube(), 2, 1.1f);
@@ -336,8 +340,8 @@ public class EnemyTests
         Assert.Equal(true, Param(mutant, "walk"));
         Assert.Equal(Vector3.zero, mutant.GetComponent<NavMeshAgent>().destination);
 
-        Hit(mutant, Tube(), 6, 3.1f);
-        Assert.Equal(0, Get<int>(state, "currentHealth"));
+        Hit(mutant, Tube(), 5, 3.1f);
+        Assert.Equal(20, Get<int>(state, "currentHealth"));
         Hit(mutant, Tube(), 1, 1.1f);
         Assert.True(Find("DissolveJohnCorpse").GetComponent<BoxCollider>().enabled);
         Assert.Null(GameObject.Find("rangeMutant"));

@@ -67,6 +67,7 @@ public class FlowTests
         Add<Destination>("Destination").gameObject.Add<AudioSource>();
         Wait(0.04f);
         Assert.Equal(new Vector3(5, 0, 3), john.transform.position);
+        Assert.Single(GameObject.FindGameObjectsWithTag("StatusGame"));
     }
 
     [Fact]

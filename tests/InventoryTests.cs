@@ -52,8 +52,6 @@ public class InventoryTests
         Rig();
         GameObject hand = Go("Hand", "ManoJohn");
         hand.Add<BoxCollider>();
-        GameObject lower = Go("hand", "manojohn");
-        lower.Add<BoxCollider>();
         Image candleSlot = Add<Image>("SlotCandle", "SlotCandle");
         SlotCandle candles = candleSlot.gameObject.Add<SlotCandle>();
         Add<SlotBotiquin>("SlotBotiquin", "SlotBotiquin");
@@ -68,7 +66,7 @@ public class InventoryTests
         key.SendMessage("OnTriggerEnter", hand.GetComponent<Collider>());
         Assert.Equal(new[] { "DuffleBag", "Old_Key", "StandarSlot" }, Slots());
         Assert.Null(GameObject.Find("Bag"));
-        candle.SendMessage("OnTriggerEnter", lower.GetComponent<Collider>());
+        candle.SendMessage("OnTriggerEnter", hand.GetComponent<Collider>());
         Assert.Equal(1, candles.candles);
         Assert.Equal("HolyCandle", candleSlot.sprite.name);
         JohnCowans.BarraVida.Health = 20;

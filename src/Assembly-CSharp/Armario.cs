@@ -6,6 +6,7 @@ using UnityEngine.UI;
 public class Armario : MonoBehaviour {
 
     public bool activa;
+    bool moviendo;
     Text[] notes;
     Text dialog;
 
@@ -20,7 +21,10 @@ public class Armario : MonoBehaviour {
     void Update () {
         if (activa == true) {
             transform.Translate(-0.2f * Time.deltaTime, 0, 0);
-            StartCoroutine(StopMove());
+            if (!moviendo) {
+                moviendo = true;
+                StartCoroutine(StopMove());
+            }
         }
 
 

@@ -54,9 +54,9 @@ public class NumericPadMaletin : MonoBehaviour {
 
             }
 
-            numSound.PlayOneShot(click, 1);
-
         }
+
+        numSound.PlayOneShot(click, 1);
 
         if (nums[0].sprite.name == "num2" && nums[1].sprite.name == "num5" && nums[2].sprite.name == "num1" && nums[3].sprite.name == "num3") {
 

@@ -7,7 +7,7 @@ public class CameraShake : MonoBehaviour
     private Transform cam;
     private Vector3 origin;
 
-    private void Start()
+    private void OnEnable()
     {
         cam = Camera.main.transform;
         origin = cam.position;

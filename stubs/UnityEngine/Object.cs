@@ -187,7 +187,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken, started;
+        internal bool awoken, started, onEnabled;
         private readonly List<Routine> routines = new List<Routine>();
 
         private class Routine
@@ -204,6 +204,8 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        public void StopAllCoroutines() { routines.Clear(); }
+
         private static bool Step(Routine r)
         {
             if (!r.body.MoveNext()) return false;
@@ -218,6 +220,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToList())
             {
                 if (destroyed || !gameObject.activeInHierarchy) { routines.Clear(); return; }
+                if (!routines.Contains(r)) continue;
                 if (Engine.frame < r.frame || Time.now < r.wake - 1e-6) continue;
                 if (!Engine.Guard(() => Step(r), GetType().Name)) routines.Remove(r);
             }
@@ -254,6 +257,13 @@ namespace UnityEngine
             MonoBehaviour[] all = objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
             foreach (MonoBehaviour b in all)
                 if (Live(b) && !b.awoken) { b.awoken = true; Call(b, "Awake", false, null); }
+            // OnEnable once a script is enabled, after its Awake and before its Start.
+            foreach (MonoBehaviour b in all)
+            {
+                bool on = Live(b) && b.enabled;
+                if (on && !b.onEnabled) Call(b, "OnEnable", false, null);
+                b.onEnabled = on;
+            }
             foreach (MonoBehaviour b in all)
                 if (Live(b) && b.enabled && !b.started) { b.started = true; Call(b, "Start", false, null); }
             foreach (MonoBehaviour b in all)

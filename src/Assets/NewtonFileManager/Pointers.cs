@@ -52,6 +52,7 @@ public class Pointers : MonoBehaviour
     NumericPad WathMorgue;
     Canvas maletinUI;
     Text[] notes;
+    int dialogShown;
 
     // Use this for initialization
     void Start()
@@ -424,14 +425,18 @@ public class Pointers : MonoBehaviour
 
     IEnumerator timeDialog()
     {
+        int shown = ++dialogShown;
         yield return new WaitForSeconds(2);
+        if (shown != dialogShown) yield break;
         dialog.text = string.Empty;
         dialog.enabled = false;
     }
 
     IEnumerator timeDialog2()
     {
+        int shown = ++dialogShown;
         yield return new WaitForSeconds(3);
+        if (shown != dialogShown) yield break;
         dialog.text = string.Empty;
         dialog.color = Color.white;
         dialog.enabled = false;

@@ -36,6 +36,7 @@ public class ViewObjects : MonoBehaviour
     public void ActivateView()
     {
         GetComponent<Canvas>().enabled = true;
+        StopAllCoroutines();
         StartCoroutine(timeView());
     }
 

@@ -32,7 +32,7 @@ public class HolyCandle : MonoBehaviour
     //Trigger Item
     private void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "manojohn")
+        if (other.tag == "ManoJohn")
         {
             //Call the Increment of Candle
             slotcandle.incremented();

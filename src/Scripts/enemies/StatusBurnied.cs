@@ -53,7 +53,7 @@ namespace enemies
         
         public void burniedDamage()
         {
-            if (currentHealth <= 0)
+            if (currentHealth - 25 <= 0)
             {
                 BurniedDead();
             }

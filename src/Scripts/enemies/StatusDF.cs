@@ -67,7 +67,7 @@ namespace enemies
         {
             DamagedPartcle.Play();
             
-            if (currentHealth <= 0)
+            if (currentHealth - 15 <= 0)
             {
                 DfDead();
             }

@@ -59,13 +59,11 @@ namespace enemies
 
             //draw the ray in the scene
             // if this the ray hit something
-            if (Physics.Raycast(transform.position, fwd, out hit, rayDistance))
+            //and check if what the ray is colliding is the player
+            if (Physics.Raycast(transform.position, fwd, out hit, rayDistance)
+                && hit.transform.gameObject.tag == ("Player")&& !statusJohn.Jdead)
             {
-                //check if what the ray is colliding is the player
-                if (hit.transform.gameObject.tag == ("Player")&& !statusJohn.Jdead)
-                {
-                    Anim.SetBool(enemy_Attack, true);//change the animation to an attack
-                }
+                Anim.SetBool(enemy_Attack, true);//change the animation to an attack
             }
             else
             {

@@ -51,7 +51,7 @@ namespace enemies
         {
             Damaged.Play();                             //particule is executed
 
-            if (currentHealth <= 0)                     //if the dog is at 0 life
+            if (currentHealth - 25 <= 0)                //if this hit leaves the dog at 0 life
             {
                 DogDead();                              //dog dead function is called
             }

@@ -60,8 +60,8 @@ namespace enemies
         {
             Damaged.Play();                     //particule is executed
 
-            //If the enemie has no damage means he's dead
-            if (currentHealth <= 0)
+            //If this hit leaves the enemie with no life he's dead
+            if (currentHealth - 20 <= 0)
             {
                 SicknessDead();                 //dead
             }

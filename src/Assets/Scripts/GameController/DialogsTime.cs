@@ -30,6 +30,7 @@ public class DialogsTime : MonoBehaviour
             dialog.color = Color.red;       //change the color
             dialog.enabled = true;
 
+            StopAllCoroutines();            //an earlier wait would hide this dialog too soon
             StartCoroutine(temp());         //to wait for (time in seconds)
         }
     }

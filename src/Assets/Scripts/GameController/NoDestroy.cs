@@ -18,6 +18,11 @@ public class NoDestroy : MonoBehaviour
 
     private void Awake()
     {
+        if (estadojuego != null)            //the status is kept from an earlier visit to this scene
+        {
+            Destroy(gameObject);
+            return;
+        }
         estadojuego = this;
         JohnPos = new GameObject("JohnPos").transform;
         JohnPos.parent = transform;         //kept with this object

@@ -69,15 +69,13 @@ public class MutantState : MonoBehaviour
         Vector3 direction = transform.TransformDirection(Vector3.forward);
         Debug.DrawRay(transform.position, direction * rayDistance, Color.red);
 
-        if (Physics.Raycast(transform.position, direction, out hit, rayDistance))
+        if (Physics.Raycast(transform.position, direction, out hit, rayDistance)
+            && hit.transform.gameObject.tag == "Player" && statusJohn.Jdead == false)
         {
-            if (hit.transform.gameObject.tag == "Player" && statusJohn.Jdead == false)
-            {
-                Anim.SetBool(enemy_Walk, false);
-                Anim.SetBool(scream, false);
-                Anim.SetBool(enemy_Attack, true);
-                Anim.SetBool(idle, true);
-            }
+            Anim.SetBool(enemy_Walk, false);
+            Anim.SetBool(scream, false);
+            Anim.SetBool(enemy_Attack, true);
+            Anim.SetBool(idle, true);
         }
         else
         {
@@ -101,7 +99,7 @@ public class MutantState : MonoBehaviour
 
     private void mutantDamage()
     {
-        if (currentHealth <= 0)
+        if (currentHealth - 20 <= 0)
         {
             Damaged.Play();
             audioIntercept.PlayOneShot(deadAU, 1f);

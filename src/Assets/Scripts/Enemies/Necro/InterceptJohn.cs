@@ -46,16 +46,14 @@ namespace enemies
             Debug.DrawRay(transform.position, direction * rayDistance, Color.red);
 
 
-            if (Physics.Raycast(transform.position, direction, out hit, rayDistance))
+            if (Physics.Raycast(transform.position, direction, out hit, rayDistance)
+                && hit.transform.gameObject.tag == "Player" && statusJohn.Jdead == false)
             {
-                if (hit.transform.gameObject.tag == "Player" && statusJohn.Jdead == false)
+                Anim.SetBool(enemy_Attack, true);
+                if(name == "SURGEON")
                 {
-                    Anim.SetBool(enemy_Attack, true);
-                    if(name == "SURGEON")
-                    {
-                        SurgeonAttack.SetActive(true);
-                    } 
-                }
+                    SurgeonAttack.SetActive(true);
+                } 
             }
             else
             {

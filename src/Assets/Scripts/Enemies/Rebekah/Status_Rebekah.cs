@@ -9,6 +9,7 @@ namespace enemies
         private Animator anim;
 
         private bool dissolve;
+        private bool dead;
 
         private Renderer rend;
 
@@ -60,6 +61,8 @@ namespace enemies
         }
         public void rebecahDead()
         {
+            if (dead) return;
+            dead = true;
             StartCoroutine(deadRebecah());
           
 }

@@ -54,7 +54,7 @@ namespace enemies
 
         public void necroDamage()
         {
-            if (currentHealth <= 0)
+            if (currentHealth - 25 <= 0)
             {
                 Damaged.Play();
                 NecroDead();

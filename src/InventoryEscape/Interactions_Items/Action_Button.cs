@@ -13,8 +13,8 @@ public class Action_Button : MonoBehaviour
     void Start()
     {
         
-        animJohn1 = GetComponent<Animator>();
-        animJohn2 = GetComponent<Animator>();
+        if (animJohn1 == null) animJohn1 = GetComponent<Animator>();
+        if (animJohn2 == null) animJohn2 = GetComponent<Animator>();
     }
 
     // Update is called once per frame
