@@ -44,12 +44,12 @@ public class Bolsa : MonoBehaviour
                         SlotStandar[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/DuffleBag");
                         //We change the value of the variable that controls the for
                         i = SlotStandar.Length;
+                        //Call to visualization
+                        GameObject.Find("ViewObject").SendMessage("ActivateView");
+                        //Destroy this gameobject
+                        Destroy(this.gameObject);
                     }
                 }
-                //Call to visualization
-                GameObject.Find("ViewObject").SendMessage("ActivateView");
-                //Destroy this gameobject
-                Destroy(this.gameObject);
             }
 
     }

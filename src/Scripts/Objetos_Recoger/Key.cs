@@ -46,13 +46,13 @@ public class Key : MonoBehaviour
                         
                         //We change the value of the variable that controls the for
                         i = SlotStandar.Length;
+
+                        //Call to visualization
+                        GameObject.Find("ViewObject").SendMessage("ActivateView");
+                        //Destroy this gameobject
+                        Destroy(this.gameObject);
                     }
                 }
-                
-                //Call to visualization
-                GameObject.Find("ViewObject").SendMessage("ActivateView");
-                //Destroy this gameobject
-                Destroy(this.gameObject);
             }
 
     }

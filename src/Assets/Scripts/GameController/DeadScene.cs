@@ -30,6 +30,7 @@ namespace fades
             if (alpha < 1.03)
             {
                 alpha += velFade * Time.deltaTime;                  //velocity multiplied by deltaTime
+                texto.color = new Color(texto.color.r, texto.color.g, texto.color.b, alpha);   //the text takes the alpha
             }
             if (alpha >= 1.03 && size < 600)                        //the groth of the letters
             {
