@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class PointLook : MonoBehaviour {
 
-    Image[] Umage;
+    Image[] Images;
     GameObject MapInteriorCar;
     bool map;
     InventoryButton InMap;
@@ -14,8 +14,8 @@ public class PointLook : MonoBehaviour {
     void Start()
     {
         GetComponent<Canvas>().enabled = false;
-        Umage = GetComponentsInChildren<Image>();
-        Umage[1].enabled = false;
+        Images = GetComponentsInChildren<Image>();
+        Images[1].enabled = false;
         viewobjects = GameObject.FindGameObjectWithTag("ViewObject").GetComponent<ViewObjects>();
 
     }
@@ -30,21 +30,21 @@ public class PointLook : MonoBehaviour {
             case "InteriorCar": 
              if(map)
             {
-                Umage[0].sprite = Resources.Load<Sprite>("Sprites/" + nombre);
+                Images[0].sprite = Resources.Load<Sprite>("Sprites/" + nombre);
             }
             else
             {
                 MapInteriorCar = GameObject.Find("mapInterior");
                 Destroy(MapInteriorCar);
-                Umage[1].enabled = true;
-                Umage[0].sprite = Resources.Load<Sprite>("Sprites/" + nombre);
-                Umage[1].sprite = Resources.Load<Sprite>("Sprites/MapInCar");
+                Images[1].enabled = true;
+                Images[0].sprite = Resources.Load<Sprite>("Sprites/" + nombre);
+                Images[1].sprite = Resources.Load<Sprite>("Sprites/MapInCar");
                 map = true;
                 InventoryButton.mapp = true;
             }
             break;
             default:
-                Umage[0].sprite = Resources.Load<Sprite>("Sprites/" + nombre);
+                Images[0].sprite = Resources.Load<Sprite>("Sprites/" + nombre);
                 break;
         }
 
@@ -56,16 +56,16 @@ public class PointLook : MonoBehaviour {
     public void close()
     {
         Time.timeScale = 1f;
-        if (Umage[1].sprite == null)
+        if (Images[1].sprite == null)
         {
             GetComponent<Canvas>().enabled = false;
         }
         
         else
         {
-            nom = Umage[1].sprite.name;
-            Umage[1].sprite = null;
-            Umage[1].enabled = false;
+            nom = Images[1].sprite.name;
+            Images[1].sprite = null;
+            Images[1].enabled = false;
             viewobjects.ActivateView(nom);
         }
 

@@ -49,7 +49,7 @@ public class Pointers : MonoBehaviour
     Canvas CanvasJohn;
     GameObject VirtualJoy;
     bool noKey;
-    NumericPad WathMorgue;
+    NumericPad numericPad;
     Canvas maletinUI;
     Text[] notes;
     int dialogShown;
@@ -231,9 +231,9 @@ public class Pointers : MonoBehaviour
                         Soundpointers.PlayOneShot(voicePentagram, 1f);
                         break;
                     case "Morgue_01_CLOSED":
-                        WathMorgue = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
+                        numericPad = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
                         GameObject.Find("NumericPad_02").GetComponent<Canvas>().enabled = true;
-                        WathMorgue.wathMorgue = "Morgue_01_CLOSED";
+                        numericPad.wathMorgue = "Morgue_01_CLOSED";
                         CanvasJohn = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<Canvas>();
                         VirtualJoy = GameObject.FindGameObjectWithTag("Joystick");
                         CanvasJohn.enabled = false;
@@ -243,9 +243,9 @@ public class Pointers : MonoBehaviour
                         break;
 
                     case "Morgue_03_CLOSED":
-                        WathMorgue = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
+                        numericPad = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
                         GameObject.Find("NumericPad_02").GetComponent<Canvas>().enabled = true;
-                        WathMorgue.wathMorgue = "Morgue_03_CLOSED";
+                        numericPad.wathMorgue = "Morgue_03_CLOSED";
                         CanvasJohn = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<Canvas>();
                         VirtualJoy = GameObject.FindGameObjectWithTag("Joystick");
                         CanvasJohn.enabled = false;
@@ -254,9 +254,9 @@ public class Pointers : MonoBehaviour
                         break;
 
                     case "Morgue_02_CLOSED":
-                        WathMorgue = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
+                        numericPad = GameObject.Find("NumericPad_02").GetComponentInChildren<NumericPad>();
                         GameObject.Find("NumericPad_02").GetComponent<Canvas>().enabled = true;
-                        WathMorgue.wathMorgue = "Morgue_02_CLOSED";
+                        numericPad.wathMorgue = "Morgue_02_CLOSED";
                         CanvasJohn = GameObject.FindGameObjectWithTag("CanvasJohn").GetComponent<Canvas>();
                         VirtualJoy = GameObject.FindGameObjectWithTag("Joystick");
                         CanvasJohn.enabled = false;

@@ -14,10 +14,10 @@ namespace enemies
         public AudioClip damageDF;
         public AudioClip dead;
     
-        private AudioSource audioSickness;
+        private AudioSource audioDF;
 
-        private static readonly int sickness_Damage = Animator.StringToHash("DamageDF");
-        private static readonly int sickness_Dead = Animator.StringToHash("DeadDF");
+        private static readonly int df_Damage = Animator.StringToHash("DamageDF");
+        private static readonly int df_Dead = Animator.StringToHash("DeadDF");
 
         private int currentHealth = 100;
     
@@ -51,7 +51,7 @@ namespace enemies
             character = GetComponentInChildren<CapsuleCollider>();
             range = GetComponentInChildren<Rango_Sickness>();
             capsule = GetComponentInChildren<CapsuleCollider>();
-            audioSickness = GetComponent<AudioSource>();
+            audioDF = GetComponent<AudioSource>();
             rangoEnd = GameObject.Find("Range_DF");
         }
         
@@ -76,8 +76,8 @@ namespace enemies
                 if (!ReceiveDamage)
                 {
                     currentHealth = currentHealth - 15;
-                    anim.SetTrigger(sickness_Damage);
-                    audioSickness.PlayOneShot(damageDF);
+                    anim.SetTrigger(df_Damage);
+                    audioDF.PlayOneShot(damageDF);
                     StartCoroutine(receibe());
                 }
             }
@@ -100,8 +100,8 @@ namespace enemies
             Destroy(range);
             Destroy(box);
             Destroy(character);
-            anim.SetTrigger(sickness_Dead);
-            audioSickness.PlayOneShot(dead);
+            anim.SetTrigger(df_Dead);
+            audioDF.PlayOneShot(dead);
             StartCoroutine(dissolve());
         
         }
