@@ -14,10 +14,7 @@ public class EnemyManager : MonoBehaviour
 
         for (int n = 0; n < Burnieds.Length; n++)
         {
-            foreach (GameObject _ in Burnieds)
-            {
-                Burnieds[n].name = "BURNIED " + n;
-            }
+            Burnieds[n].name = "BURNIED " + n;
         }
         
         for (int i = 0; i < Necros.Length; i++)

@@ -204,7 +204,7 @@ public class Pointers : MonoBehaviour
 
                         for (int i = 0; i < Slot.slots.Length; i++)
                         {
-                            if (Slot.slots[i].GetComponent<Image>().sprite.name == "cable")
+                            if (Slot.slots[i].sprite.name == "cable")
                             {
                                 Soundpointers.PlayOneShot(clickPuzzles, 1f);
                                 Destroy(cable);
@@ -279,7 +279,7 @@ public class Pointers : MonoBehaviour
                         bool noBattery = true;
                         for (int i = 0; i < Slot.slots.Length; i++)
                         {
-                            if (Slot.slots[i].GetComponent<Image>().sprite.name == "Battery")
+                            if (Slot.slots[i].sprite.name == "Battery")
                             {
 
                                 Slot.slots[i].sprite = Resources.Load<Sprite>("Sprites/Empty");
@@ -324,7 +324,7 @@ public class Pointers : MonoBehaviour
 
                 for (int i = 0; i < Slot.slots.Length; i++)
                 {
-                    if (Slot.slots[i].GetComponent<Image>().sprite.name == ray.nombre)
+                    if (Slot.slots[i].sprite.name == ray.nombre)
                     {
                         Slot.slots[i].sprite = Resources.Load<Sprite>("Sprites/Empty");
                         Destroy(GameObject.Find(ray.nombre));

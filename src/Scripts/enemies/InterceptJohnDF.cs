@@ -109,7 +109,7 @@ namespace enemies
 
         public void RangeExit()
         {
-            enemy.SetDestination(new Vector3(enemy.nextPosition.x,enemy.nextPosition.y,enemy.nextPosition.z));
+            enemy.SetDestination(enemy.nextPosition);
             Anim.SetBool(enemy_Walk, false);
         }
         

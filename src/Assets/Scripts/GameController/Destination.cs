@@ -57,15 +57,11 @@ public class Destination : MonoBehaviour
 
                     if (gates[i].name == "Room_0F_principal")
                     {
-                        UnityStandardAssets.ImageEffects.GlobalFog fogA;
-                        UnityEngine.UI.Text dialogA;
+                        GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityStandardAssets.ImageEffects.GlobalFog>().height = 7f;
 
-                        fogA = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityStandardAssets.ImageEffects.GlobalFog>();
-                        fogA.height = 7f;
-
-                        dialogA = GameObject.Find("Dialogs").GetComponent<UnityEngine.UI.Text>();
-                        dialogA.text = string.Empty;
-                        dialogA.enabled = false;
+                        Text dialog = GameObject.Find("Dialogs").GetComponent<Text>();
+                        dialog.text = string.Empty;
+                        dialog.enabled = false;
                     }
 
                     //When JC exit from the main exit or from the safe room

@@ -27,7 +27,6 @@ namespace enemies
             john = GameObject.FindWithTag("Player").transform;
             Anim = GetComponent<Animator>();
             statusJohn = john.GetComponent<StatusJohn>();            
-            Vector3 direction = transform.TransformDirection(Vector3.forward);
             audioRebeckah = GetComponent<AudioSource>();
 
 
