@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Lay;
 
-// Jobs 39 to 43: around the player.
+// Around the player.
 public class AroundTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 using enemies;
 using static Lay;
 
-// Jobs 33 to 38: the enemies, each with its range, its attack, its damage and death, then it dissolves.
+// The enemies, each with its range, its attack, its damage and death, then it dissolves.
 public class EnemyTests
 {
     // An enemy three steps behind John, looking at him, with its animator, navigation, audio and skin.

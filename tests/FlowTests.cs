@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Lay;
 
-// Jobs 1 to 10: the menus and the flow between scenes.
+// The menus and the flow between scenes.
 public class FlowTests
 {
     static Menu MainMenuScene()

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Lay;
 
-// Jobs 11 to 17: the pointer and the inventory.
+// The pointer and the inventory.
 public class InventoryTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using UnityStandardAssets.ImageEffects;
 using Xunit;
 using static Lay;
 
-// Jobs 18 to 32: the puzzles.
+// The puzzles.
 public class PuzzleTests
 {
     public static NumericPad Pad()
